@@ -65,6 +65,7 @@ namespace ConnectionImportTool
             // lvConnections
             // 
             this.lvConnections.AllowColumnReorder = true;
+            this.lvConnections.CheckBoxes = true;
             this.lvConnections.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader1,
             this.columnHeader2});
@@ -139,7 +140,7 @@ namespace ConnectionImportTool
             // 
             // lblErrorMsg
             // 
-            this.lblErrorMsg.AutoSize = true;
+            this.lblErrorMsg.AutoSize = false;
             this.lblErrorMsg.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblErrorMsg.ForeColor = System.Drawing.Color.Red;
             this.lblErrorMsg.Location = new System.Drawing.Point(33, 90);

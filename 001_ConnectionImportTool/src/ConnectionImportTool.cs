@@ -105,9 +105,20 @@ namespace ConnectionImportTool
             Process[] processList = Process.GetProcesses();
             foreach (Process process in processList)
             {
+                // Under Mono the name is read only now, so a process that has exited since the
+                // list was taken throws here; it is skipped.
+                string strProcessName;
+                try
+                {
+                    strProcessName = process.ProcessName;
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
                 // The match is case-sensitive and on a substring, so any process whose name
                 // contains this text counts.
-                if (process.ProcessName.Contains("WelterexConnect"))
+                if (strProcessName.Contains("WelterexConnect"))
                 {
                     //no need to check the Connect ver, Donot allow to run Connect when this exe is running
                     iNumFoundConnectInstances++;
@@ -157,7 +168,7 @@ namespace ConnectionImportTool
                         if (strlistitem.StartsWith("WelteRex Connect"))
                         {
                             //remove the 'WelteRex Connect' from the dir and get only folder with version alone
-                            strCurrentVerSubString = strlistitem.Substring(16);
+                            strCurrentVerSubString = strlistitem.Substring(17);
 
                             //skip 1.3.x versions, list only versions lower than the current version
                             if (!strCurrentVerSubString.StartsWith("1.3.") && string.Compare(strCurrentVerSubString, strDisplayVersion, true) < 0)
