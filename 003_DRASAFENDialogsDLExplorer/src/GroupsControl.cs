@@ -176,8 +176,10 @@ namespace DRASAFEN.Dialogs.DLExplorer
         void _OnGetDLGroupsMessage(object sender, CommandEventArgs args)
         {
             // Command replies may arrive on another thread. BeginInvoke queues this same handler
-            // on the UI thread and returns at once.
-            if (_dgvDLGroups.InvokeRequired)
+            // on the UI thread and returns at once. The form is asked, because this part is
+            // refreshed while hidden and under Mono a control without a handle never reports
+            // InvokeRequired.
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnGetDLGroupsMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -216,7 +218,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnGetDLActiveGroupMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnGetDLActiveGroupMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -324,7 +326,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnAddDLGroupsMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnAddDLGroupsMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -406,7 +408,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnDeleteDLGroupsMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnDeleteDLGroupsMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -495,7 +497,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
         #region Modify DL Group
         void _OnModifyDLGroupMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnModifyDLGroupMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -509,7 +511,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnActivateDLGroupMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnActivateDLGroupMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -577,7 +579,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnRenameDLGroupMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnRenameDLGroupMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -662,7 +664,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnResetDLGroupMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnResetDLGroupMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -693,7 +695,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnGetDRASAFENStatusMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnGetDRASAFENStatusMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -733,7 +735,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnGetLogListMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnGetLogListMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });
@@ -800,7 +802,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _OnGetDLFileListMessage(object sender, CommandEventArgs args)
         {
-            if (_dgvDLGroups.InvokeRequired)
+            if (_mainForm.InvokeRequired)
             {
                 OnMessageDelegate _delegateOnMessage = new OnMessageDelegate(this._OnGetDLFileListMessage);
                 BeginInvoke(_delegateOnMessage, new object[] { sender, args });

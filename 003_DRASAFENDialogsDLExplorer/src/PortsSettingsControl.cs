@@ -128,6 +128,11 @@ namespace DRASAFEN.Dialogs.DLExplorer
             {
                 _ports = args.Operation.Message.Ports;
                 _mainForm.StopProgress();
+                // Cleared again here: when two requests are out (showing the dialog sends two),
+                // the second reply would otherwise add its rows to the first one's.
+                _dgvPorts.Rows.Clear();
+                _dgvCom3.Rows.Clear();
+                _dvgEthernet.Rows.Clear();
 
                 if (_ports.Count > 0)
                     _SetControlsState(true);
@@ -150,7 +155,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
                     // Any other name that fails this test, including USB ports, lands in _dgvCom3.
                     if (!name.StartsWith("USB") && ((name != "COM3" && !_mainForm.IsCurrentDeviceSPANSEBased()) || (name != "ETH1" && _mainForm.IsCurrentDeviceSPANSEBased()))) 
                     {
-                        _dgvPorts.Rows.Add(new object[] { name, powered, speed, parity, dataBits, stopBits, handshake, echo, breaks, deviceType.ToUpper() == "XPORT-AR" });
+                        _dgvPorts.Rows.Add(new object[] { name, powered, speed, parity, dataBits, stopBits, handshake, echo, breaks });
                     }
                     else if (name == "ETH1" && _mainForm.IsCurrentDeviceSPANSEBased()) 
                     {
