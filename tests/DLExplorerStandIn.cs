@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -19,12 +20,20 @@ namespace Tests
         readonly Process _process;
         readonly BlockingCollection<string> _lines = new BlockingCollection<string>();
 
-        public DLExplorerStandIn()
+        public DLExplorerStandIn() : this("../../../../stubs/MainApplication/model.xml")
+        {
+        }
+
+        /// <summary>
+        /// The stand-in serving another model file (a path from the test output folder, or a full
+        /// path).
+        /// </summary>
+        internal DLExplorerStandIn(string model)
         {
             Pipe.Name = "DLExplorer-tests-" + Process.GetCurrentProcess().Id;
             DropConnection();
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            ProcessStartInfo start = new ProcessStartInfo("mono", "MainApplication.exe \"" + Path.GetFullPath(Path.Combine(dir, "../../../../stubs/MainApplication/model.xml")) + "\"");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "MainApplication.exe \"" + Path.GetFullPath(Path.Combine(dir, model)) + "\"");
             start.WorkingDirectory = dir;
             start.UseShellExecute = false;
             start.RedirectStandardInput = true;
@@ -54,6 +63,16 @@ namespace Tests
                 }
             }
             while (!line.StartsWith(text));
+        }
+
+        /// <summary>
+        /// Waits, pumping the UI, for the next line the stand-in prints.
+        /// </summary>
+        public string Next()
+        {
+            string line = null;
+            Ui.Until(() => _lines.TryTake(out line));
+            return line;
         }
 
         /// <summary>
@@ -94,6 +113,11 @@ namespace Tests
     /// </summary>
     static class Ui
     {
+        /// <summary>
+        /// The texts of the message boxes AnswerNextMessageBox has answered, oldest first.
+        /// </summary>
+        public static readonly List<string> Answered = new List<string>();
+
         public static void Until(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
@@ -136,6 +160,7 @@ namespace Tests
                         // Mono's message box buttons carry no DialogResult, only their caption.
                         if (button != null && button.Text.Replace("&", "") == answer.ToString())
                         {
+                            Answered.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
                             timer.Dispose();
                             button.PerformClick();
                             return;

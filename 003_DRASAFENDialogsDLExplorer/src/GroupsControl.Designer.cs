@@ -228,7 +228,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
             this._dgvDLGroups.RowTemplate.DefaultCellStyle.ForeColor = System.Drawing.Color.Gray;
             this._dgvDLGroups.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this._dgvDLGroups.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this._dgvDLGroups.RowTemplate.Height = 13;
+            this._dgvDLGroups.RowTemplate.Height = 19;
             this._dgvDLGroups.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this._dgvDLGroups.Size = new System.Drawing.Size(130, 184);
             this._dgvDLGroups.TabIndex = 56;

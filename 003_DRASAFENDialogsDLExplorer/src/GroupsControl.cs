@@ -531,8 +531,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         private void _dgvDLGroups_MouseClick(object sender, MouseEventArgs e)
         {
-            // Passes nulls on purpose. The validation body reads neither sender nor e, and any
-            // change that uses them must handle this call.
+            // Passes nulls on purpose. The validation body reads e only when it is not null (to
+            // cancel a refused edit, whose typed name Mono would otherwise still commit).
             _dgvDLGroups_CellValidating(null, null);
         }
 
@@ -545,6 +545,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
                 if (oldName == _strActiveGroup)
                 { 
                     _dgvDLGroups.CancelEdit();
+                    if (e != null)
+                        e.Cancel = true;
                     return;
                 }
 
@@ -559,6 +561,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
                         string strMessage = _mainForm.Language.GetString("MB_GroupNotValid_Message");
                         MessageBox.Show(strMessage, strTitle);
                         _dgvDLGroups.CancelEdit();
+                        if (e != null)
+                            e.Cancel = true;
                         return;
                     }
                     bool bNameTaken = _dlGroups.IsNameAlreadyTaken(index, newName);
@@ -568,6 +572,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
                         string strMessage = _mainForm.Language.GetString("MB_GroupAlreadyTaken_Message");
                         MessageBox.Show(strMessage, strTitle);
                         _dgvDLGroups.CancelEdit();
+                        if (e != null)
+                            e.Cancel = true;
                         return;
                     }
                     // Delete and Add group back to list
@@ -612,8 +618,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
             DialogResult result = editDlg.ShowDialog(_mainForm);
 	        if (result == DialogResult.OK)
             {
-                // An empty name keeps the current name. The entry at index is deleted and re-added
-                // exactly as _dlGroups holds it after the dialog.
+                // An empty name keeps the name set in the dialog. The group is deleted under its
+                // old name and re-added exactly as _dlGroups holds it after the dialog.
                 _DeleteAddGroup(index, "");
             }
         }
@@ -622,9 +628,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
         {
             string strDevice = _mainForm.GetCurrentDevice();
 
-            // Captures the old name before Set below changes it, so the delete names the group as
-            // it is stored on the device.
-            string strGroupName = _dlGroups[oldIndex].Get("name");
+            // The delete names the group as it is stored on the device: the row still shows that
+            // name, while GroupForm has already renamed the entry in _dlGroups.
+            string strGroupName = Convert.ToString(_dgvDLGroups.Rows[oldIndex].Cells["groupName"].Value);
             DeleteDLGroupsCommand deleteCommand = new DeleteDLGroupsCommand(strDevice);
             ((Command)deleteCommand).Operation.Command.Params.AddItem(strGroupName);
             deleteCommand.Send();

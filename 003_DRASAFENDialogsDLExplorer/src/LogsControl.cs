@@ -651,9 +651,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
 					_RenameDLFile(oldName, newName);
 				}
-				// Committing raises CellEndEdit, which puts back the full old name. The new name
-				// appears only after the rename reply refreshes the list.
-				m_dgvFiles.EndEdit();
+				// The edit that raised this event then ends and raises CellEndEdit, which puts back
+				// the full old name. The new name appears only after the rename reply refreshes the
+				// list.
 			}
 		}
 

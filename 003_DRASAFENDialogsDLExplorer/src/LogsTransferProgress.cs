@@ -327,8 +327,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			CommandEventArgs args)
 		{
 			// Replies may arrive off the UI thread. They are re-posted to the form's thread before
-			// any control is touched.
-			if (_progressBar.InvokeRequired) 
+			// any control is touched; once the form is closed there is no handle to post to, and a
+			// late reply is handled where it arrives.
+			if (_progressBar.InvokeRequired && IsHandleCreated) 
 			{
 				OnMessageDelegate d = new OnMessageDelegate(
 					_OnDownloadDLFilesMessage);
@@ -407,7 +408,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 		private void _OnCancelMessage(object sender,
 				CommandEventArgs args)
 		{
-			if (_progressBar.InvokeRequired) 
+			if (_progressBar.InvokeRequired && IsHandleCreated) 
 			{
 				OnMessageDelegate d = new OnMessageDelegate(
 					_OnCancelMessage);

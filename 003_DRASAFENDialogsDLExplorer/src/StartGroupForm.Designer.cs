@@ -38,7 +38,6 @@ namespace DRASAFEN.Dialogs.DLExplorer {
             // _btnStartGroupStart
             // 
             this._btnStartGroupStart.BackColor = System.Drawing.Color.Gray;
-            this._btnStartGroupStart.DialogResult = System.Windows.Forms.DialogResult.OK;
             this._btnStartGroupStart.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this._btnStartGroupStart.ForeColor = System.Drawing.Color.White;
             this._btnStartGroupStart.Location = new System.Drawing.Point(135, 211);

@@ -61,14 +61,13 @@ namespace DRASAFEN.Dialogs.DLExplorer {
             _filename += ".PDC";
 
             if(_existingFiles.Contains(_filename)) {
-                // The Start button carries DialogResult.OK, so reset it here or the dialog would
-                // still close after the warning.
-                DialogResult = DialogResult.None;
                 string caption = _mainForm.Language.GetString("MB_GroupLogFileExists_Title");
                 string msg = _mainForm.Language.GetString("MB_GroupLogFileExists_Message");
                 MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             } else {
-                Close();
+                // Set here rather than on the button: Mono closes the dialog as soon as a
+                // button's DialogResult is applied, before this check runs.
+                DialogResult = DialogResult.OK;
             }
         }
 
