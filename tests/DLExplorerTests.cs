@@ -115,8 +115,9 @@ namespace Tests
             Ui.Until(() => ethernet.Rows.Count == 1 && warning.Text == "");
             Assert.Equal("192.168.74.20", ethernet.Rows[0].Cells[1].Value);
 
+            // ETH1 is powered: a TCP device, which gets the extra warning.
             ethernet.Rows[0].Cells[4].Value = "UDP";
-            Assert.Equal(_form.Language.GetString("ProtocolTypeResetWarning"), warning.Text);
+            Assert.Equal(_form.Language.GetString("ProtocolTypeResetWarning") + _form.Language.GetString("TCPProtocolTypeResetWarning"), warning.Text);
 
             Ui.AnswerNextMessageBox(DialogResult.Yes);
             Ui.Get<Button>(Part<PortsSettingsControl>("_portsSettingsPart"), "_btnPortFactoryReset").PerformClick();
@@ -178,11 +179,16 @@ namespace Tests
             Ui.SetConnectValue("ThemeName", "Light");
             try
             {
-                // A theme read in full takes the "theme read" colours; a colour in it that does
-                // not parse makes the Light theme fall back to its built-in colours.
-                File.WriteAllText(light, "[EXPLORER]\nmain_Back_Color=#303848\nbtn_Back_Color=#C08030\n");
-                using (DLExplorerForm form = new DLExplorerForm())
-                    Assert.Equal(Color.FromArgb(0x80, 0xA0, 0xB6), Ui.Get<Button>(form, "btnClose").BackColor);
+                // A theme read in full keeps its colours, on the form and on its parts; a colour
+                // in it that does not parse makes the Light theme fall back to its built-in colours.
+                File.WriteAllText(light, "[EXPLORER]\nmain_Back_Color=#303848\nheading_Back_Color=#00FF00\nbtn_Back_Color=#C08030\n");
+                Open();
+                Part<TabControl>("tabCtrlWelterexExplorer").SelectedIndex = 1;
+                Assert.Equal(Color.FromArgb(0x30, 0x38, 0x48), Part<Panel>("panelPS").BackColor);
+                Assert.Equal(Color.FromArgb(0xC0, 0x80, 0x30), Part<Button>("btnClose").BackColor);
+                PortsSettingsControl ports = Part<PortsSettingsControl>("_portsSettingsPart");
+                Assert.Equal(Color.FromArgb(0x00, 0xFF, 0x00), Ui.Get<Label>(ports, "lblPortSettings").BackColor);
+                Assert.Equal(Color.FromArgb(0xC0, 0x80, 0x30), Ui.Get<Button>(ports, "_btnPortApply").BackColor);
                 File.WriteAllText(light, "[EXPLORER]\nmain_Back_Color=#303848\nbtn_Back_Color=#C0803G\n");
                 using (DLExplorerForm form = new DLExplorerForm())
                     Assert.Equal(Color.FromArgb(0x9F, 0xBA, 0xCD), Ui.Get<Button>(form, "btnClose").BackColor);

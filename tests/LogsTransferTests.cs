@@ -234,6 +234,14 @@ namespace Tests
             Rename(1, "ROVER_3");
             Assert.Equal(new[] { Text("MB_FileNameAlreadyTaken_Message"), Text("MB_FileNameNotValid_Message") }, Ui.Answered);
             Assert.Equal("ROVER2.PDC", Names()[1]);
+            // Escape in the editor cancels, and the row holds its full name again.
+            Select(1);
+            Button("m_btnLogsRename").PerformClick();
+            Files.EditingControl.Text = "ROVER9";
+            Message escape = Message.Create(Files.EditingControl.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+            Files.EditingControl.PreProcessMessage(ref escape);
+            Assert.False(Files.IsCurrentCellInEditMode);
+            Assert.Equal("ROVER2.PDC", Names()[1]);
             // Nothing was sent: the logger lists the same names.
             Button("m_btnLogsRefresh").PerformClick();
             Ui.Until(() => Files.Rows.Count == 4 && Ui.Get<object>(_form, "_progress") == null);

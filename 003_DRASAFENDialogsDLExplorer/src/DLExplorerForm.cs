@@ -760,8 +760,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			catch (Exception) { }
 			finally
 			{
-				// This branch is taken when reading failed before the theme name was known, or
-				// when the Light theme failed part way. Every other case takes the else branch.
+				// A theme read in full keeps its colours. One that could not be read falls back to
+				// fixed colours: this branch when reading failed before the theme name was known,
+				// or when the Light theme failed part way; the else-if branch for any other theme.
 				if ((!bValidTheme) || (((bValidTheme) && (sThemeName == "Light") && (!bSchemeChanged))))
 				{
 					_clrScheme.clrMainBkColor = HexToColor("#CEDBE0");
@@ -773,7 +774,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 					_clrScheme.clrLblTextColor = HexToColor("#000000");
 					_clrScheme.strLblTextFont = "Arial";
 				}
-				else
+				else if (!bSchemeChanged)
 				{
 					_clrScheme.clrMainBkColor = HexToColor("#CEDBE0");
 					_clrScheme.clrHeadingBkColor = HexToColor("#98B2C4");

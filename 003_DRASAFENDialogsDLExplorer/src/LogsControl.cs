@@ -683,6 +683,20 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			m_dgvFiles.Rows[e.RowIndex].Cells[1].Value = m_originalFileName;
 		}
 
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			// Escape cancels the edit. Mono raises no CellEndEdit for a cancelled edit, so the
+			// edit is ended and the full name put back here.
+			if (keyData == Keys.Escape && m_dgvFiles.IsCurrentCellInEditMode)
+			{
+				m_dgvFiles.CancelEdit();
+				m_dgvFiles.EndEdit();
+				m_dgvFiles.CurrentRow.Cells[1].Value = m_originalFileName;
+				return true;
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
 		private void _txtLogsLocalFolder_Validating(object sender, CancelEventArgs e)
 		{
 			string fileName = m_mainForm.GetCurrentDevice();

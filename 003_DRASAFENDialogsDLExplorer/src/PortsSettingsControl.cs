@@ -167,7 +167,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
                         _initIPMask = parity;
                         _initGateway = echo;
                         _protocolTypeValue = deviceType == "0" ? "UDP" : "TCP";
-                        _isTCPDeviceType = powered.Equals("ON");
+                        _isTCPDeviceType = powered;
                         _dvgEthernet.Rows.Add(new object[] { name, speed, parity, echo, _protocolTypeValue});
                         lblWarning.Text = ""; 
                     }

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
+using DRASAFEN.NamedPipes;
+
 namespace DRASAFEN.Dialogs.DLExplorer
 {
     /// <summary>
@@ -12,7 +14,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
     {
         /// <summary>
         /// Application entry point. The dialog only hides when it is closed, and its hiding ends
-        /// the program.
+        /// the program; the pipe is closed so that its reader thread does not hold the exit.
         /// </summary>
         [STAThread]
         static void Main()
@@ -20,6 +22,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(Start());
+            Pipe.Close();
         }
 
         /// <summary>

@@ -129,10 +129,11 @@ namespace MainApplication
                             foreach (XmlObject port in operation.Command.Ports)
                             {
                                 XmlObject stored = new XmlObject((XmlElement)device.SelectSingleNode("ports/port[name='" + port.Get("name") + "']"));
+                                // The Ethernet row sends OFF as its power and its protocol as text; the
+                                // logger keeps its power, and its protocol as a type.
                                 foreach (string key in XmlPorts.Fields)
-                                    if (port.Get(key) != "")
+                                    if (port.Get(key) != "" && (key != "power" || port.Get("name") != "ETH1"))
                                         stored.Set(key, port.Get(key));
-                                // The Ethernet row sends its protocol as text; the logger keeps it as a type.
                                 if (port.Get("name") == "ETH1")
                                     stored.Set("type", port.Get("breaks") == "UDP" ? "0" : "1");
                             }

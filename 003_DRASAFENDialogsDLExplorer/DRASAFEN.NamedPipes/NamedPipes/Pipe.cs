@@ -35,6 +35,14 @@ namespace DRASAFEN.NamedPipes
             return new Operation(document.DocumentElement);
         }
 
+        /// <summary>
+        /// Closes the dialog's connection, which ends its reader thread.
+        /// </summary>
+        public static void Close()
+        {
+            Client.Close();
+        }
+
         public static void Write(Stream stream, Operation operation)
         {
             byte[] body = Encoding.UTF8.GetBytes(operation.Element.OuterXml);
@@ -89,6 +97,13 @@ namespace DRASAFEN.NamedPipes
                 Pipe.Write(Connect(), operation);
             }
 
+            public static void Close()
+            {
+                lock (_lock)
+                    if (_stream != null)
+                        _stream.Dispose();
+            }
+
             private static Stream Connect()
             {
                 lock (_lock)
@@ -131,6 +146,10 @@ namespace DRASAFEN.NamedPipes
                 }
                 catch (IOException)
                 {
+                }
+                catch (ObjectDisposedException)
+                {
+                    // Closed by Close.
                 }
                 lock (_lock)
                     if (_stream == stream)
