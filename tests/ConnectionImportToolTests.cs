@@ -143,7 +143,7 @@ namespace Tests
         [Fact]
         public void ListsOlderVersionsAndDrasafenFoldersElseThePlaceholder()
         {
-            foreach (string folder in new[] { "WelteRex Connect 1.3.5", "WelteRex Connect 3.2.0", "WelteRex Connect 4.1.0", "WelteRex Connect 4.2.0", "DRASAFEN 3.8.0" })
+            foreach (string folder in new[] { "WelteRex Connect 1.3.5", "WelteRex Connect 3.2.0", "WelteRex Connect 4.1.0", "WelteRex Connect 4.2.0", "WelteRex Connect 10.0.0", "DRASAFEN 3.8.0" })
                 AddVersion(folder, null);
             using (ImportForm form = Open("4.1.0"))
                 Assert.Equal(new[] { "DRASAFEN 3.8.0", "WelteRex Connect 3.2.0" }, Versions(form));

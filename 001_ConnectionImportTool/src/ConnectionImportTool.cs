@@ -170,8 +170,9 @@ namespace ConnectionImportTool
                             //remove the 'WelteRex Connect' from the dir and get only folder with version alone
                             strCurrentVerSubString = strlistitem.Substring(17);
 
-                            //skip 1.3.x versions, list only versions lower than the current version
-                            if (!strCurrentVerSubString.StartsWith("1.3.") && string.Compare(strCurrentVerSubString, strDisplayVersion, true) < 0)
+                            //skip 1.3.x versions, list only versions lower than the current version, compared as version numbers
+                            Version folderVersion;
+                            if (!strCurrentVerSubString.StartsWith("1.3.") && Version.TryParse(strCurrentVerSubString, out folderVersion) && folderVersion < new Version(strDisplayVersion))
                             {
                                 cmbVersions.Items.Add(strlistitem);
                             }
@@ -243,11 +244,10 @@ namespace ConnectionImportTool
             }
             try
             {
-                // Only IOException is caught, so a missing folder or file disables Import, while a
-                // malformed file raises XmlException out of this handler.
+                // A missing folder or file, or a malformed one, disables Import.
                 _optionXmlDocument.Load(strVersionslctd_instance);
             }
-            catch (IOException)
+            catch (Exception exp) when (exp is IOException || exp is XmlException)
             {
                 // The list is already empty here, so nothing from this version can be imported.
                 btnImport.Enabled = false;
@@ -271,18 +271,19 @@ namespace ConnectionImportTool
                     // scanned, so the order of name and type inside the element does not matter.
                     if (configNode.Name == "configuration")
                     {
+                        // A missing name or type child leaves that text empty.
+                        item = new ListViewItem();
+                        subItem = new ListViewItem.ListViewSubItem();
                         //Access the options in node
                         //Access child nodes to options inside configuration within options
                         foreach (XmlNode node in configNode.ChildNodes)
                         {
                             if (node.Name == "name")
                             {
-                                item = new ListViewItem();
                                 item.Text = node.InnerText;
                             }
                             if (node.Name == "type")
                             {
-                                subItem = new ListViewItem.ListViewSubItem();
                                 subItem.Text = node.InnerText;
                             }
                         }
@@ -502,8 +503,9 @@ namespace ConnectionImportTool
                 #endregion  ends
 
                 #region Workspaces IMPORT-Only when the Selected version is "DRASAFEN pre 4.0.0"
-                // Workspace files are copied only when the selected folder name has no "DRASAFEN".
-                if (!_bDRASAFENVersion) //if its Connect 1.x DRASAFEN 3.x,Need to import Workspaces
+                // Workspace files are copied only when the selected folder name has no "DRASAFEN"
+                // and the connections step succeeded.
+                if (!_bDRASAFENVersion && restartImport == true) //if its Connect 1.x DRASAFEN 3.x,Need to import Workspaces
                 {
                     String strSelectedWorkspaceUrl = _strWelteRexIncPath;
                     strSelectedWorkspaceUrl = strSelectedWorkspaceUrl + "\\" + cmbVersions.SelectedItem.ToString() + "\\" + "Workspaces";
@@ -643,6 +645,7 @@ namespace ConnectionImportTool
                     if (CurrMRUregkey != null)
                     {
                         // key exists, deleting
+                        CurrMRUregkey.Close();
                         currConnectRegkey.DeleteSubKeyTree("MRU_NEWCDU");
                     }
                     //3.re-creating the "MRU NEW DRASAFEN" Key
@@ -671,7 +674,14 @@ namespace ConnectionImportTool
                             }
                         }
                     }
+                    if (CurrMRUregkey != null)
+                        CurrMRUregkey.Close();
+                    currConnectRegkey.Close();
                 }
+                if (selectedRegkey != null)
+                    selectedRegkey.Close();
+                if (selectedMruRegkey != null)
+                    selectedMruRegkey.Close();
 
             }
 
