@@ -11,20 +11,28 @@ namespace Tests
         /// <summary>
         /// X11 drops the clipboard when its owner exits, so Main runs in this process.
         /// </summary>
-        [Fact]
-        public void PutsTheArgumentsAndTheLinesReadOnTheClipboard()
+        static void RunClip(string[] args, string input)
         {
             TextReader stdin = Console.In;
-            Console.SetIn(new StringReader("line1\nline2\n"));
+            Console.SetIn(new StringReader(input));
             try
             {
-                typeof(Huddled.Clip).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "word" } });
+                typeof(Huddled.Clip).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
             }
             finally
             {
                 Console.SetIn(stdin);
             }
-            Assert.Equal("wordline1" + Environment.NewLine + "line2" + Environment.NewLine, Clipboard.GetText());
+        }
+
+        [Fact]
+        public void PutsTheArgumentsAndTheLinesReadOnTheClipboard()
+        {
+            RunClip(new[] { "word" }, "line1\nline2\n");
+            Assert.Equal("word" + Environment.NewLine + "line1" + Environment.NewLine + "line2" + Environment.NewLine, Clipboard.GetText());
+
+            RunClip(new string[0], "");
+            Assert.Equal("", Clipboard.GetText());
         }
     }
 }

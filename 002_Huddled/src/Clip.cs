@@ -14,12 +14,19 @@ namespace Huddled
         {
             string line;
             var builder = new StringBuilder(string.Join(" ", args));
+            // The arguments make the first line.
+            if (args.Length > 0)
+                builder.AppendLine();
             // Reads until standard input closes.
             while ((line = Console.ReadLine()) != null)
             {
                 builder.AppendLine(line);
             }
-            System.Windows.Forms.Clipboard.SetText(builder.ToString());
+            // SetText refuses an empty string, so empty input empties the clipboard.
+            if (builder.Length > 0)
+                System.Windows.Forms.Clipboard.SetText(builder.ToString());
+            else
+                System.Windows.Forms.Clipboard.Clear();
         }
     }
 }
