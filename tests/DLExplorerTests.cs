@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DRASAFEN.Dialogs;
 using DRASAFEN.Dialogs.DLExplorer;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Tests
@@ -190,6 +191,10 @@ namespace Tests
                 Assert.Equal(Color.FromArgb(0x00, 0xFF, 0x00), Ui.Get<Label>(ports, "lblPortSettings").BackColor);
                 Assert.Equal(Color.FromArgb(0xC0, 0x80, 0x30), Ui.Get<Button>(ports, "_btnPortApply").BackColor);
                 File.WriteAllText(light, "[EXPLORER]\nmain_Back_Color=#303848\nbtn_Back_Color=#C0803G\n");
+                using (DLExplorerForm form = new DLExplorerForm())
+                    Assert.Equal(Color.FromArgb(0x9F, 0xBA, 0xCD), Ui.Get<Button>(form, "btnClose").BackColor);
+                // Without the main application's key the built-in colours are used too.
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\WelteRex Inc.", false);
                 using (DLExplorerForm form = new DLExplorerForm())
                     Assert.Equal(Color.FromArgb(0x9F, 0xBA, 0xCD), Ui.Get<Button>(form, "btnClose").BackColor);
             }

@@ -398,19 +398,27 @@ namespace Tests
     }
 
     /// <summary>
-    /// Start against a stand-in whose main application is recording on CFG-1001.
+    /// The dialog against a stand-in whose main application is recording on CFG-1001, whose
+    /// SPANSE-2002 reports no card status, and whose third device CFG-3003 lists its only INS log
+    /// first and holds a group of 13 other logs.
     /// </summary>
-    public class GroupStartWhileRecordingTests : IDisposable
+    public class EditedModelTests : IDisposable
     {
         readonly string _model = Path.GetTempFileName();
         readonly DLExplorerStandIn _main;
         DLExplorerForm _form;
 
-        public GroupStartWhileRecordingTests()
+        public EditedModelTests()
         {
             XmlDocument model = new XmlDocument();
             model.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/MainApplication/model.xml"));
-            model.SelectSingleNode("/model/device[label='CFG-1001']/loggingWindowStatus").InnerText = "Recording";
+            XmlNode cfg = model.SelectSingleNode("/model/device[label='CFG-1001']");
+            XmlNode ins = model.DocumentElement.AppendChild(cfg.CloneNode(true));
+            ins["label"].InnerText = "CFG-3003";
+            ins["logList"].InnerXml = "<item><name>INSPVAB</name></item><item><name>LOGLIST</name></item>";
+            ins.SelectSingleNode("groups/group/logs").InnerXml = string.Concat(Enumerable.Repeat("<item><name>BESTPOSB</name><trigger>ONTIME</trigger><period>1</period><port>COM1</port></item>", 13));
+            cfg["loggingWindowStatus"].InnerText = "Recording";
+            model.SelectSingleNode("/model/device[label='SPANSE-2002']/cardStatus").RemoveAll();
             model.Save(_model);
             _main = new DLExplorerStandIn(_model);
         }
@@ -423,17 +431,30 @@ namespace Tests
             File.Delete(_model);
         }
 
-        [Fact]
-        public void StartIsRefusedWhileTheMainApplicationIsRecording()
+        void Start()
         {
             _form = (DLExplorerForm)Program.Start().MainForm;
             _main.Expect("> GetDLActiveGroup CFG-1001");
             _main.Expect("> GetDLActiveGroup CFG-1001");
             Ui.Until(() => Ui.Get<Form>(_form, "_progress") == null);
+        }
+
+        GroupsControl OpenGroups(string device)
+        {
+            Start();
+            ListBox devices = Ui.Get<ListBox>(_form, "_lstDevices");
+            devices.SelectedIndex = devices.Items.Cast<DeviceListItem>().Select(i => Ui.Get<string>(i, "_label")).ToList().IndexOf(device);
             Ui.Get<TabControl>(_form, "tabCtrlWelterexExplorer").SelectedIndex = 3;
             GroupsControl groups = Ui.Get<GroupsControl>(_form, "_groupsPart");
-            _main.Expect("> GetDLActiveGroup CFG-1001");
-            Ui.Until(() => Ui.Get<Button>(groups, "_btnGroupStart").Enabled);
+            _main.Expect("> GetDLActiveGroup " + device);
+            Ui.Until(() => Ui.Get<Button>(groups, "_btnGroupStart").Enabled && Ui.Get<Form>(_form, "_progress") == null);
+            return groups;
+        }
+
+        [Fact]
+        public void StartIsRefusedWhileTheMainApplicationIsRecording()
+        {
+            GroupsControl groups = OpenGroups("CFG-1001");
 
             int answered = Ui.Answered.Count;
             Ui.AnswerNextMessageBox(DialogResult.OK);
@@ -442,6 +463,37 @@ namespace Tests
             Ui.Until(() => Ui.Answered.Count > answered);
             Assert.Equal(_form.Language.GetString("MB_DRASAFENIsLogging_Message"), Ui.Answered.Last());
             Assert.False(groups.IsGroupRunning());
+        }
+
+        [Fact]
+        public void AnINSLogFirstInTheLoggersListLowersTheLimitToFifteen()
+        {
+            GroupsControl groups = OpenGroups("CFG-3003");
+            int answered = Ui.Answered.Count;
+            Ui.AnswerNextMessageBox(DialogResult.OK);
+            Ui.Get<Button>(groups, "_btnGroupStart").PerformClick();
+            _main.Expect("> GetLogList CFG-3003");
+            Ui.Until(() => Ui.Answered.Count > answered);
+            Assert.Equal(_form.Language.GetString("MB_RequestTooManyLogs_Message"), Ui.Answered.Last());
+        }
+
+        [Fact]
+        public void AnEmptyCardStatusAfterAFullOneEmptiesTheGrid()
+        {
+            Start();
+            ListBox devices = Ui.Get<ListBox>(_form, "_lstDevices");
+            TabControl tabs = Ui.Get<TabControl>(_form, "tabCtrlWelterexExplorer");
+            tabs.SelectedIndex = 1;
+            CFCardControl card = Ui.Get<CFCardControl>(_form, "_cfCardPart");
+            DataGridView status = Ui.Get<DataGridView>(card, "_dgvCFCardStatus");
+            Ui.Until(() => status.Rows.Count == 3 && Ui.Get<Form>(_form, "_progress") == null);
+
+            devices.SelectedIndex = 1;
+            tabs.SelectedIndex = 1;
+            _main.Expect("> GetSDCardStatus SPANSE-2002");
+            Ui.Until(() => Ui.Get<Form>(_form, "_progress") == null && Ui.Get<Button>(card, "_btnCFCardRefresh").Enabled);
+            Assert.Equal(0, status.Rows.Count);
+            Assert.False(status.Enabled);
         }
     }
 }

@@ -261,7 +261,7 @@ namespace Tests
                 LogsControl logs = new LogsControl(form);
                 foreach (string name in new[] { "A", "Rover2", "ABCD1234" })
                     Assert.True(Rule(logs, "_IsFileNameValid", name), name);
-                foreach (string name in new[] { "ABCDE1234", "ROVER_3", "ROVER 3", "ROVER.3", "ROVER2.PDC", "ÄRGER" })
+                foreach (string name in new[] { "", "ABCDE1234", "ROVER_3", "ROVER 3", "ROVER.3", "ROVER2.PDC", "ÄRGER" })
                     Assert.False(Rule(logs, "_IsFileNameValid", name), name);
 
                 Ui.Get<DataGridView>(logs, "m_dgvFiles").Rows.Add(null, "BASE0312.PDC");
@@ -292,6 +292,15 @@ namespace Tests
             Select(1);
             Ui.Call(_logs, "_dgvFiles_DoubleClick", Files, EventArgs.Empty);
             Assert.Equal("ROVER.PDC", shown[0]);
+
+            // Closed before its reply comes: the late reply is dropped and the dialog goes on.
+            _main.Signal("STOP");
+            OnNextForm(f => f is DLFileInfoForm, f => Ui.Get<Button>(f, "_btnFileInfoOK").PerformClick());
+            Button("m_btnLogsFileInfo").PerformClick();
+            _main.Signal("CONT");
+            Button("m_btnLogsRefresh").PerformClick();
+            _main.Expect("> GetDLFileList CFG-1001");
+            Ui.Until(() => Files.Rows.Count == 4 && Ui.Get<object>(_form, "_progress") == null);
 
             Ui.Get<ListBox>(_form, "_lstDevices").SelectedIndex = 1;
             Ui.Get<TabControl>(_form, "tabCtrlWelterexExplorer").SelectedIndex = 2;

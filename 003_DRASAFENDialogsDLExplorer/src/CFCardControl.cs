@@ -346,11 +346,13 @@ namespace DRASAFEN.Dialogs.DLExplorer
         public void RefreshContent()
         {
             // Both buttons stay disabled until the reply handler re-enables them and stops the
-            // progress indicator. Clearing the combo keeps the old categories from mixing with the
-            // new ones.
+            // progress indicator. Clearing the combo and the grid keeps the old status from mixing
+            // with the new one; they stay disabled until a non-empty status arrives.
             this._mainForm.StartProgress();
             this._CommandButtonsState(false);
+            this._SetControlsState(false);
             this._cmbStatusCategory.Items.Clear();
+            this._dgvCFCardStatus.Rows.Clear();
             string currentDevice = this._mainForm.GetCurrentDevice();
             // SD and CF requests go to separate handlers. Each handler detaches only from its own
             // command's event.

@@ -45,11 +45,11 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			// Detach dl
             DetachCommand dc = new DetachCommand();
 
-			// OpenSubKey returns null when a key is missing, and the next call in the chain then
-			// throws. "Connect" is opened writable.
+			// OpenSubKey returns null when a key is missing; the rest of the chain then stays null,
+			// and SetColorScheme falls back to the built-in colours. "Connect" is opened writable.
 			_hkSoftware = _hklm.OpenSubKey("Software");
-			_hkWelterex = _hkSoftware.OpenSubKey("WelteRex Inc.");
-			_hkDRASAFEN = _hkWelterex.OpenSubKey("Connect", true);
+			_hkWelterex = _hkSoftware?.OpenSubKey("WelteRex Inc.");
+			_hkDRASAFEN = _hkWelterex?.OpenSubKey("Connect", true);
 
 			// This must run after the key chain is opened, because SetColorScheme reads from
 			// _hkDRASAFEN.
@@ -103,9 +103,10 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
 		public void StopProgress()
 		{
+			// Every stop is counted, also one whose start came while no spinner could be shown.
+			DecreaseSpinningCounter();
 			if (null != _progress)
 			{
-				DecreaseSpinningCounter();
 				// The spinner closes only when every start has been matched by a stop.
 				if (0 == iCountSpinning)
 				{
@@ -522,6 +523,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
                 // This blocks until the dialog closes. The groups are reloaded afterwards only if
                 // their tab is showing.
                 diag1.ShowDialog();
+                diag1.Dispose();
                 if ((null != _groupsPart) && (_groupsPart.Visible))
                 {
                     _groupsPart.RefreshLocalGroups();
@@ -602,25 +604,25 @@ namespace DRASAFEN.Dialogs.DLExplorer
 				//Win API engine calling to get window placement (mostly for win Maximized case)
 				DRASAFENForm.GetWindowPlacement(_parentPtr, out appwindowplacement);
 
-				// 1 is SW_SHOWNORMAL. Example: parent width 1000, left 100, form width 788 gives
-				// 500 - 394 - 50 = 56. Negative results are clamped to 0.
+				// 1 is SW_SHOWNORMAL. normalPosition holds the parent's RECT, so Width and Height are
+				// its right and bottom edges. Example: parent from left 100 to right 1100, form width
+				// 788 gives 550 - 394 + 50 = 206. Negative results are clamped to 0.
 				if (appwindowplacement.showCmd == 1)
 				{
-					Location = new Point(Math.Max(0, appwindowplacement.normalPosition.Width / 2 - Width / 2 - appwindowplacement.normalPosition.Left / 2),
-															 Math.Max(0, appwindowplacement.normalPosition.Height / 2 - Height / 2 - appwindowplacement.normalPosition.Top / 2));
+					Location = new Point(Math.Max(0, appwindowplacement.normalPosition.Width / 2 - Width / 2 + appwindowplacement.normalPosition.Left / 2),
+															 Math.Max(0, appwindowplacement.normalPosition.Height / 2 - Height / 2 + appwindowplacement.normalPosition.Top / 2));
 				}
 				else
 				{
-					// Centres on the screen whose working area holds the parent's top-left corner,
-					// using only that area's width and height. If no screen holds it, Location is
-					// left unchanged.
+					// Centres on the working area of the screen that holds the parent's top-left
+					// corner. If no screen holds it, Location is left unchanged.
 					Screen[] screens = Screen.AllScreens;
 					for (int iEnd = screens.GetUpperBound(0), i = 0; i <= iEnd; i++)
 					{
 						Rectangle rectMonitorBounds = screens[i].WorkingArea;
 						if (rectMonitorBounds.Contains(new System.Drawing.Point(appwindowplacement.normalPosition.Left, appwindowplacement.normalPosition.Top)))
 						{
-							Location = new Point(screens[i].WorkingArea.Width / 2 - Width / 2, screens[i].WorkingArea.Height / 2 - Height / 2);
+							Location = new Point(screens[i].WorkingArea.Left + screens[i].WorkingArea.Width / 2 - Width / 2, screens[i].WorkingArea.Top + screens[i].WorkingArea.Height / 2 - Height / 2);
 							break;
 						}
 					}

@@ -419,6 +419,13 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         private void _OnGetDLFileInfoMessage(object sender, CommandEventArgs args)
         {
+            // A reply that comes after the dialog has closed has no window to show it in, and
+            // only unsubscribes.
+            if (IsDisposed || !IsHandleCreated)
+            {
+                ((OutboundCommand)sender).RaiseCommandEvent -= new System.EventHandler<CommandEventArgs>(_OnGetDLFileInfoMessage);
+                return;
+            }
             // When the reply arrives on another thread it is re-posted unchanged, and the second
             // pass runs here. Only that pass unsubscribes, using a new delegate equal to this one
             // by target and method.

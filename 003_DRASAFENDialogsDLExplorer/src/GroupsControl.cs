@@ -448,9 +448,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         void _CheckModifyEnabled()
         {
-            // With no group running, every modify action is allowed. While one runs, Factory Reset
-            // and Delete All stay off, and Delete, Edit and Rename are allowed only for a selected
-            // row that is not the running group.
+            // With no group running, every modify action is allowed, and with no group stored only
+            // Factory Reset. While one runs, Factory Reset and Delete All stay off, and Delete, Edit
+            // and Rename are allowed only for a selected row that is not the running group.
             if ("" == _strActiveGroup && _dgvDLGroups.Rows.Count > 0)                
             {
                 _btnGroupFactoryReset.Enabled = true;
@@ -461,7 +461,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
             }
             else
             {
-                _btnGroupFactoryReset.Enabled = false;
+                _btnGroupFactoryReset.Enabled = ("" == _strActiveGroup);
                 _btnGroupDeleteAll.Enabled = false;
                 _btnGroupDelete.Enabled = false;
                 _btnGroupEdit.Enabled = false;
@@ -756,9 +756,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
                 // If an INS log is requested then assume more logs with 15 requests
                 if (logs.Count > 0)
                 {
-                    // Sets the limit to 15 when any INS log is found on the device list. Index 0
-                    // is not examined by this loop.
-                    for (int i = 1; i < logs.Count; i++)
+                    // Sets the limit to 15 when any INS log is found on the device list.
+                    for (int i = 0; i < logs.Count; i++)
                     {
                         if (_logRules._IsINSLog(logs[i].Get("name")))
                         {

@@ -565,15 +565,16 @@ namespace DRASAFEN.Dialogs.DLExplorer
             frm.SetColorScheme(m_clrScheme);
 
             frm.ShowDialog(m_mainForm);			
+            frm.Dispose();
 		}
 
 		/// <summary>
-		/// Allows up to 8 characters, letters and digits only, in either case; the device name is
+		/// Allows 1 to 8 characters, letters and digits only, in either case; the device name is
 		/// checked without extension.
 		/// </summary>
 		private bool _IsFileNameValid(string fileName)
 		{
-            if (fileName.Length > 8)
+            if (fileName.Length == 0 || fileName.Length > 8)
             {
                 return false;
             }

@@ -371,9 +371,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
 				_txtPercent.Text = percent + " %";
 				_progressBar.Refresh();
 			}
-			// Detaching on "ok" leaves only the next file's command raising this handler. Other
-			// statuses change nothing and leave it attached.
-			if(status.ToLower() == "ok") {
+			// "ok", or any status but "inprogress" (an error), ends this file: detaching leaves only
+			// the next file's command raising this handler.
+			if(status.ToLower() != "inprogress") {
 				((OutboundCommand) sender).RaiseCommandEvent -= 
 					new EventHandler<CommandEventArgs>(
 					_OnDownloadDLFilesMessage);

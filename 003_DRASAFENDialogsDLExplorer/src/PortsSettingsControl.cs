@@ -274,9 +274,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
             {
                 ((OutboundCommand)sender).RaiseCommandEvent -= new EventHandler<CommandEventArgs>(_OnSetPortSettingsMessage);
                 // Reloading shows what the device actually holds after the change and resets the
-                // Ethernet baseline.
-                RefreshContent();
+                // Ethernet baseline; it disables the buttons again until the reload arrives.
                 _CommandButtonsState(true);
+                RefreshContent();
             }
             else
             {
