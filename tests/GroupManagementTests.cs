@@ -451,17 +451,25 @@ namespace Tests
             return groups;
         }
 
+        /// <summary>
+        /// Clicks Start, waits for the command the stand-in prints and for the message box the
+        /// start ends in, and returns that box's text.
+        /// </summary>
+        string StartRefused(GroupsControl groups, string command)
+        {
+            int answered = Ui.Answered.Count;
+            Ui.AnswerNextMessageBox(DialogResult.OK);
+            Ui.Get<Button>(groups, "_btnGroupStart").PerformClick();
+            _main.Expect(command);
+            Ui.Until(() => Ui.Answered.Count > answered);
+            return Ui.Answered.Last();
+        }
+
         [Fact]
         public void StartIsRefusedWhileTheMainApplicationIsRecording()
         {
             GroupsControl groups = OpenGroups("CFG-1001");
-
-            int answered = Ui.Answered.Count;
-            Ui.AnswerNextMessageBox(DialogResult.OK);
-            Ui.Get<Button>(groups, "_btnGroupStart").PerformClick();
-            _main.Expect("> GetDRASAFENStatus CFG-1001");
-            Ui.Until(() => Ui.Answered.Count > answered);
-            Assert.Equal(_form.Language.GetString("MB_DRASAFENIsLogging_Message"), Ui.Answered.Last());
+            Assert.Equal(_form.Language.GetString("MB_DRASAFENIsLogging_Message"), StartRefused(groups, "> GetDRASAFENStatus CFG-1001"));
             Assert.False(groups.IsGroupRunning());
         }
 
@@ -469,12 +477,7 @@ namespace Tests
         public void AnINSLogFirstInTheLoggersListLowersTheLimitToFifteen()
         {
             GroupsControl groups = OpenGroups("CFG-3003");
-            int answered = Ui.Answered.Count;
-            Ui.AnswerNextMessageBox(DialogResult.OK);
-            Ui.Get<Button>(groups, "_btnGroupStart").PerformClick();
-            _main.Expect("> GetLogList CFG-3003");
-            Ui.Until(() => Ui.Answered.Count > answered);
-            Assert.Equal(_form.Language.GetString("MB_RequestTooManyLogs_Message"), Ui.Answered.Last());
+            Assert.Equal(_form.Language.GetString("MB_RequestTooManyLogs_Message"), StartRefused(groups, "> GetLogList CFG-3003"));
         }
 
         [Fact]
