@@ -85,7 +85,7 @@ namespace ConnectionImportTool
                     // send the current version, to get the list of available older versions
                     RetreiveAvailableVersionList();
                     //changing the inhouse Device Type if needed
-                    cmbDeviceType.SelectedIndexChanged += new EventHandler(cmbDeviceType_SelectedValueChanged);
+                    cmbDeviceType.SelectedIndexChanged += new EventHandler(cmbDeviceType_SelectedIndexChanged);
                     // The designer leaves this off. Cell editing is turned on only when an
                     // installed version was found.
                     lvConnections.DoubleClickActivation = true;
@@ -218,7 +218,7 @@ namespace ConnectionImportTool
         }
 
         //CloseEditing when you leave the comboBox cell
-        void cmbDeviceType_SelectedValueChanged(object sender, EventArgs e)
+        void cmbDeviceType_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Picking a value in the device combo ends the edit at once, without waiting for the
             // cell to lose focus.
@@ -234,8 +234,8 @@ namespace ConnectionImportTool
             //If the Version selected is DRASAFEN/Connect
             //This is Needed for registry settings for DRASAFEN workspace settings
             _bDRASAFENVersion = false;
-            string strVersionslctd_instance = _strWelteRexIncPath;
-            strVersionslctd_instance = strVersionslctd_instance + "\\" + cmbVersions.SelectedItem.ToString() + "\\Options.xml";
+            string strSelectedOptionsFile = _strWelteRexIncPath;
+            strSelectedOptionsFile = strSelectedOptionsFile + "\\" + cmbVersions.SelectedItem.ToString() + "\\Options.xml";
             //ending with DRASAFEN
             Int32 index = cmbVersions.SelectedItem.ToString().IndexOf("DRASAFEN");
             if (index != -1)
@@ -245,7 +245,7 @@ namespace ConnectionImportTool
             try
             {
                 // A missing folder or file, or a malformed one, disables Import.
-                _optionXmlDocument.Load(strVersionslctd_instance);
+                _optionXmlDocument.Load(strSelectedOptionsFile);
             }
             catch (Exception exp) when (exp is IOException || exp is XmlException)
             {
@@ -366,7 +366,7 @@ namespace ConnectionImportTool
                                 // configuration matches no preset port and a row only by an empty
                                 // name.
                                 String strXmlName = "", strXmlType = "", strXmlPort = "";
-                                Boolean bColNameFound = false, bNetPresetFound = false;
+                                Boolean bLayoutSelectedFound = false, bNetPresetFound = false;
 
                                 foreach (XmlNode configureChildNode in configureChlidNodeList)
                                 {
@@ -380,7 +380,7 @@ namespace ConnectionImportTool
                                         strXmlPort = configureChildNode.InnerText;
 
                                     if (string.Compare(configureChildNode.Name, "LayoutSelected", true) == 0)
-                                        bColNameFound = true;
+                                        bLayoutSelectedFound = true;
 
                                     if (string.Compare(configureChildNode.Name, "ipNetworkPreset", true) == 0)
                                         bNetPresetFound = true;
@@ -402,25 +402,25 @@ namespace ConnectionImportTool
                                                 // example, "COM3" (4 characters) becomes
                                                 // "COM3-PortX-USBY" (15 characters), so a second
                                                 // pass leaves it alone.
-                                                foreach (XmlNode optionsChildNode in configureChlidNodeList)
+                                                foreach (XmlNode configureChildNode in configureChlidNodeList)
                                                 {
-                                                    if (string.Compare(optionsChildNode.Name, "type", true) == 0)
-                                                        optionsChildNode.InnerXml = "Usb";
+                                                    if (string.Compare(configureChildNode.Name, "type", true) == 0)
+                                                        configureChildNode.InnerXml = "Usb";
 
-                                                    if (string.Compare(optionsChildNode.Name, "port", true) == 0
-                                                        && optionsChildNode.InnerText.Length <= 6)
-                                                        optionsChildNode.InnerXml = optionsChildNode.InnerText + "-PortX-USBY";
+                                                    if (string.Compare(configureChildNode.Name, "port", true) == 0
+                                                        && configureChildNode.InnerText.Length <= 6)
+                                                        configureChildNode.InnerXml = configureChildNode.InnerText + "-PortX-USBY";
 
                                                 }
                                             }
                                             // The element is created in the document element's
                                             // namespace so it joins the file's default namespace
                                             // rather than getting an empty one.
-                                            if (!bColNameFound)
+                                            if (!bLayoutSelectedFound)
                                             {
-                                                XmlElement ColName = _optionXmlDocument.CreateElement("LayoutSelected", _optionXmlDocument.DocumentElement.NamespaceURI);
-                                                ColName.InnerText = "LAYOUT1";
-                                                listNode.AppendChild(ColName);
+                                                XmlElement LayoutSelected = _optionXmlDocument.CreateElement("LayoutSelected", _optionXmlDocument.DocumentElement.NamespaceURI);
+                                                LayoutSelected.InnerText = "LAYOUT1";
+                                                listNode.AppendChild(LayoutSelected);
                                             }
 
 
@@ -471,9 +471,9 @@ namespace ConnectionImportTool
                 }
                 strCurrOptionFileLocation += "\\Options.xml";
 
-                // restartImport stays true only if the save and registry step finish. Success
+                // connectionsImported stays true only if the save and registry step finish. Success
                 // messages are shown only while it is true.
-                Boolean restartImport = true;
+                Boolean connectionsImported = true;
                 Boolean importSuccess = true;
                 try
                 {
@@ -492,12 +492,12 @@ namespace ConnectionImportTool
                     MessageBox.Show("Error Occurred : " + exp.Message, "Error Occured", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     this.Close();
                     MessageBox.Show("Connections Importing Process FAILED !", "Import Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    restartImport = false;
+                    connectionsImported = false;
                 }
                 catch (Exception )
                 {
                     MessageBox.Show("Connections Importing Process FAILED !", "Import Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    restartImport = false;
+                    connectionsImported = false;
                     this.Close();
                 }
                 #endregion  ends
@@ -505,7 +505,7 @@ namespace ConnectionImportTool
                 #region Workspaces IMPORT-Only when the Selected version is "DRASAFEN pre 4.0.0"
                 // Workspace files are copied only when the selected folder name has no "DRASAFEN"
                 // and the connections step succeeded.
-                if (!_bDRASAFENVersion && restartImport == true) //if its Connect 1.x DRASAFEN 3.x,Need to import Workspaces
+                if (!_bDRASAFENVersion && connectionsImported == true) //if its Connect 1.x DRASAFEN 3.x,Need to import Workspaces
                 {
                     String strSelectedWorkspaceUrl = _strWelteRexIncPath;
                     strSelectedWorkspaceUrl = strSelectedWorkspaceUrl + "\\" + cmbVersions.SelectedItem.ToString() + "\\" + "Workspaces";
@@ -549,7 +549,7 @@ namespace ConnectionImportTool
 
                     // Both the connections step and the workspace copy must succeed for the
                     // message; the form closes either way.
-                    if (importSuccess == true && restartImport == true)
+                    if (importSuccess == true && connectionsImported == true)
                         MessageBox.Show("Available connections and workspaces are imported successfully !", "Import Done !", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     this.Close();
@@ -561,7 +561,7 @@ namespace ConnectionImportTool
                 else
                 {
                     // On failure the catch above has already shown the error and closed the form.
-                    if (restartImport == true)
+                    if (connectionsImported == true)
                     {
                         MessageBox.Show("Available connections are imported successfully !", "Import Done !", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         this.Close();
@@ -574,15 +574,15 @@ namespace ConnectionImportTool
         // Method for Moving the RegistryFiles from available to new Connect version
         private void DoRegistryOperations()
         {
-            string Connect1_SettingsPath = "Software\\WelteRex Inc.\\Connect\\MRU_NEWCDU";
-            string Connect2_SettingsPath = "Software\\WelteRex Inc.\\Connect\\Settings";
+            string strConnectMRURegKey = "Software\\WelteRex Inc.\\Connect\\MRU_NEWCDU";
+            string strConnectSettingsRegKey = "Software\\WelteRex Inc.\\Connect\\Settings";
 
             // Both blocks run only for DRASAFEN folders, so for any other folder this method changes
             // nothing.
             if (_bDRASAFENVersion == true)
             {
                 //Delete the Workspace name settings in the Reisters-Applies to all Version of Connect
-                using (RegistryKey SettingKey = Registry.CurrentUser.OpenSubKey(Connect1_SettingsPath, true))
+                using (RegistryKey SettingKey = Registry.CurrentUser.OpenSubKey(strConnectMRURegKey, true))
                 {
                     // DeleteSubKeyTree throws when Workspaces is absent. The exception is
                     // swallowed, so a missing subkey is not an error.
@@ -596,7 +596,7 @@ namespace ConnectionImportTool
                         /* Do nothing */
                     }          
                 }
-                using (RegistryKey SettingKey = Registry.CurrentUser.OpenSubKey(Connect2_SettingsPath, true))
+                using (RegistryKey SettingKey = Registry.CurrentUser.OpenSubKey(strConnectSettingsRegKey, true))
                 {
                      try
                     {
@@ -614,9 +614,9 @@ namespace ConnectionImportTool
             if (_bDRASAFENVersion == true)
             {
                 //Copy reg key from reading path before
-                string strSelectedRegkey_Connct = "Software\\WelteRex Inc.\\DRASAFEN"; //reglocaion of available DRASAFEN 3.x & Connect versions
+                string strSelectedRegkey = "Software\\WelteRex Inc.\\DRASAFEN"; //reglocaion of available DRASAFEN 3.x & Connect versions
                 string strSelectedMRURegkey = "Software\\WelteRex Inc.\\DRASAFEN\\MRU_NEWCDU";
-                RegistryKey selectedRegkey = Registry.CurrentUser.OpenSubKey(strSelectedRegkey_Connct);
+                RegistryKey selectedRegkey = Registry.CurrentUser.OpenSubKey(strSelectedRegkey);
                 RegistryKey selectedMruRegkey = Registry.CurrentUser.OpenSubKey(strSelectedMRURegkey);
                 // If the DRASAFEN key is absent, these defaults of 0 and an empty string are still
                 // written to the current key below.
@@ -656,17 +656,17 @@ namespace ConnectionImportTool
                     {
                         // Only MRU values whose names match a remaining row are copied, compared
                         // case-insensitively.
-                        foreach (string MRUValueNames in selectedMruRegkey.GetValueNames())
+                        foreach (string MRUValueName in selectedMruRegkey.GetValueNames())
                         {
-                            foreach (ListViewItem selectedConnectionItemName in lvConnections.Items)
+                            foreach (ListViewItem connectionItem in lvConnections.Items)
                             {
                                 //Variations in connection Name; only if the connections names are same,proceed
-                                if (string.Compare(selectedConnectionItemName.SubItems[0].Text, MRUValueNames, true) == 0)
+                                if (string.Compare(connectionItem.SubItems[0].Text, MRUValueName, true) == 0)
                                 {
-                                    Int32 iindex = (Int32)selectedMruRegkey.GetValue(MRUValueNames);
+                                    Int32 iindex = (Int32)selectedMruRegkey.GetValue(MRUValueName);
                                     // The DWORD read from the old key is written as 4 raw bytes.
                                     // For example, 5 becomes 05 00 00 00 on little-endian Windows.
-                                    CurrMRUregkey.SetValue(MRUValueNames, BitConverter.GetBytes(iindex), RegistryValueKind.Binary);
+                                    CurrMRUregkey.SetValue(MRUValueName, BitConverter.GetBytes(iindex), RegistryValueKind.Binary);
                                     // Stops at the first matching row, so each value is written
                                     // once even when rows share a name.
                                     break;  //continue do not move second
