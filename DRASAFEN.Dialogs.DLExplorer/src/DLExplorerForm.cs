@@ -47,7 +47,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
 			// OpenSubKey returns null when a key is missing; the rest of the chain then stays null,
 			// and SetColorScheme falls back to the built-in colours. "Connect" is opened writable.
-			_hkSoftware = _hklm.OpenSubKey("Software");
+			_hkSoftware = _hkcu.OpenSubKey("Software");
 			_hkWelterex = _hkSoftware?.OpenSubKey("WelteRex Inc.");
 			_hkDRASAFEN = _hkWelterex?.OpenSubKey("Connect", true);
 
@@ -209,7 +209,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
             bool bCurrentIsSpanSE = false;
             if ((null != _devices) && (_lstDevices.SelectedIndex >= 0))
             {
-                bCurrentIsSpanSE = Convert.ToBoolean(_devices[_lstDevices.SelectedIndex].Get("category").Equals("spanse"));
+                bCurrentIsSpanSE = _devices[_lstDevices.SelectedIndex].Get("category").Equals("spanse");
             }
             return bCurrentIsSpanSE;
         }
@@ -219,7 +219,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
             bool bCurrentIsSpanK = false;
             if ((null != _devices) && (_lstDevices.SelectedIndex >= 0))
             {
-                bCurrentIsSpanK = Convert.ToBoolean(_devices[_lstDevices.SelectedIndex].Get("category").Equals("spank"));
+                bCurrentIsSpanK = _devices[_lstDevices.SelectedIndex].Get("category").Equals("spank");
             }
             return bCurrentIsSpanK;
         }
@@ -234,7 +234,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
             bool bCurrentIsAviation = false;
             if ((null != _devices) && (_lstDevices.SelectedIndex >= 0))
             {
-                bCurrentIsAviation = Convert.ToBoolean(_devices[_lstDevices.SelectedIndex].Get("category").Equals("aviation"));
+                bCurrentIsAviation = _devices[_lstDevices.SelectedIndex].Get("category").Equals("aviation");
             }
             return bCurrentIsAviation;
         }
@@ -263,8 +263,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
 				{
 					foreach (XmlObject xo in _devices)
 					{
-                        string label = Convert.ToString(xo.Get("label"));
-                        string category = Convert.ToString(xo.Get("category"));
+                        string label = xo.Get("label");
+                        string category = xo.Get("category");
                         bool bRawPvt = Convert.ToBoolean(xo.Get("rawpvt"));
                         Image icon = null;
 
@@ -517,13 +517,13 @@ namespace DRASAFEN.Dialogs.DLExplorer
 				{
 					strCurrent = "";
 				}
-                var diag1 = new GroupsForm(strCurrent, portAssociation, _isAdvancedMode);
-                diag1.SetColorScheme(_clrScheme.clrMainBkColor, _clrScheme.clrLblTextColor, _clrScheme.clrBtnBkColor, _clrScheme.clrBtnTextColor);
+                var groupsForm = new GroupsForm(strCurrent, portAssociation, _isAdvancedMode);
+                groupsForm.SetColorScheme(_clrScheme.clrMainBkColor, _clrScheme.clrLblTextColor, _clrScheme.clrBtnBkColor, _clrScheme.clrBtnTextColor);
 
                 // This blocks until the dialog closes. The groups are reloaded afterwards only if
                 // their tab is showing.
-                diag1.ShowDialog();
-                diag1.Dispose();
+                groupsForm.ShowDialog();
+                groupsForm.Dispose();
                 if ((null != _groupsPart) && (_groupsPart.Visible))
                 {
                     _groupsPart.RefreshLocalGroups();

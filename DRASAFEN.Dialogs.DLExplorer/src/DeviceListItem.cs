@@ -26,8 +26,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
             Rectangle bounds = new Rectangle(e.Bounds.X + margin.Left, e.Bounds.Y + margin.Top,
                 e.Bounds.Width - margin.Horizontal, e.Bounds.Height - margin.Vertical);
             e.Graphics.DrawImage(_icon, bounds.X + (bounds.Width - _icon.Width) / 2, bounds.Y, _icon.Width, _icon.Height);
-            Rectangle text = new Rectangle(bounds.X, bounds.Y + _icon.Height, bounds.Width, bounds.Height - _icon.Height);
-            TextRenderer.DrawText(e.Graphics, _label, font, text, e.ForeColor,
+            Rectangle textBounds = new Rectangle(bounds.X, bounds.Y + _icon.Height, bounds.Width, bounds.Height - _icon.Height);
+            TextRenderer.DrawText(e.Graphics, _label, font, textBounds, e.ForeColor,
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
             e.DrawFocusRectangle();
         }

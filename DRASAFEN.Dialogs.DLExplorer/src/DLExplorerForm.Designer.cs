@@ -314,7 +314,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 		/// <summary>
 		/// This is the current-user hive, which the constructor opens the key chain from.
 		/// </summary>
-		private RegistryKey _hklm = Registry.CurrentUser;
+		private RegistryKey _hkcu = Registry.CurrentUser;
 		private RegistryKey _hkSoftware;
 		private RegistryKey _hkWelterex;
         private RegistryKey _hkDRASAFEN;
