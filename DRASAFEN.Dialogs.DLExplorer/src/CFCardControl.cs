@@ -30,27 +30,27 @@ namespace DRASAFEN.Dialogs.DLExplorer
         private void _btnCFCardCopyToClipboard_Click(object sender, EventArgs e)
         {
             string text = "";
-            string str2 = "";
+            string lastCategory = "";
             if (this._status == null)
             {
                 return;
             }
-            foreach (XmlObject obj2 in this._status)
+            foreach (XmlObject entry in this._status)
             {
-                string item = obj2.Get("category");
-                string str4 = obj2.Get("label");
-                string str5 = obj2.Get("value");
+                string category = entry.Get("category");
+                string label = entry.Get("label");
+                string value = entry.Get("value");
                 // The copy uses the raw keys, not translated text. A category line is written only
                 // when the category differs from the previous entry, so a category that reappears
                 // later gets a second header. For example, two entries in one category give "cat",
                 // then "\tlabel1\tvalue1", then "\tlabel2\tvalue2", each on its own line.
-                if (item != str2)
+                if (category != lastCategory)
                 {
-                    text = text + item + Environment.NewLine;
-                    str2 = item;
+                    text = text + category + Environment.NewLine;
+                    lastCategory = category;
                 }
-                text = text + '\t' + str4;
-                text = text + '\t' + str5;
+                text = text + '\t' + label;
+                text = text + '\t' + value;
                 text = text + Environment.NewLine;
             }
             if (text.Length > 0)
@@ -74,44 +74,44 @@ namespace DRASAFEN.Dialogs.DLExplorer
         private void _cmbStatusCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
             this._dgvCFCardStatus.Rows.Clear();
-            string str = "";
-            string str2 = "";
-            string str3 = "";
-            foreach (XmlObject obj2 in this._status)
+            string category = "";
+            string label = "";
+            string value = "";
+            foreach (XmlObject entry in this._status)
             {
-                str = obj2.Get("category");
-                str = this._mainForm.Language.GetString(str);
-                str2 = obj2.Get("label");
+                category = entry.Get("category");
+                category = this._mainForm.Language.GetString(category);
+                label = entry.Get("label");
                 // These labels carry a prefix before a fixed key. Only the key is translated and
                 // the prefix is kept. Any other label is translated as a whole.
-                if (str2.EndsWith("CFSTAT_FC_LBL1"))
+                if (label.EndsWith("CFSTAT_FC_LBL1"))
                 {
-                    str2 = str2.Replace("CFSTAT_FC_LBL1", this._mainForm.Language.GetString("CFSTAT_FC_LBL1"));
+                    label = label.Replace("CFSTAT_FC_LBL1", this._mainForm.Language.GetString("CFSTAT_FC_LBL1"));
                 }
-                else if (str2.EndsWith("CFSTAT_FC_LBL2"))
+                else if (label.EndsWith("CFSTAT_FC_LBL2"))
                 {
-                    str2 = str2.Replace("CFSTAT_FC_LBL2", this._mainForm.Language.GetString("CFSTAT_FC_LBL2"));
+                    label = label.Replace("CFSTAT_FC_LBL2", this._mainForm.Language.GetString("CFSTAT_FC_LBL2"));
                 }
-                else if (str2.EndsWith("CFSTAT_FC_LBL3"))
+                else if (label.EndsWith("CFSTAT_FC_LBL3"))
                 {
-                    str2 = str2.Replace("CFSTAT_FC_LBL3", this._mainForm.Language.GetString("CFSTAT_FC_LBL3"));
+                    label = label.Replace("CFSTAT_FC_LBL3", this._mainForm.Language.GetString("CFSTAT_FC_LBL3"));
                 }
                 else
                 {
-                    str2 = this._mainForm.Language.GetString(str2);
+                    label = this._mainForm.Language.GetString(label);
                 }
-                str3 = obj2.Get("value");
+                value = entry.Get("value");
                 // Only values that contain a status key are translated. Other values, such as
                 // plain numbers, are shown as received.
-                if (str3.Contains("CFSTAT_") || str3.Contains("SDSTAT_"))
+                if (value.Contains("CFSTAT_") || value.Contains("SDSTAT_"))
                 {
-                    str3 = this._mainForm.Language.GetString(str3);
+                    value = this._mainForm.Language.GetString(value);
                 }
                 // The combo holds translated category names, so rows match on translated text. Two
                 // categories that translate to the same text show together.
-                if (this._cmbStatusCategory.Text == str)
+                if (this._cmbStatusCategory.Text == category)
                 {
-                    this._dgvCFCardStatus.Rows.Add(new object[] { str2, str3 });
+                    this._dgvCFCardStatus.Rows.Add(new object[] { label, value });
                 }
             }
         }
@@ -131,13 +131,13 @@ namespace DRASAFEN.Dialogs.DLExplorer
         {
             if (!this._cmbStatusCategory.InvokeRequired)
             {
-                this._status = (XmlInfo) args.Operation.Message.Info;
+                this._status = args.Operation.Message.Info;
                 if (this._status.Count > 0)
                 {
                     this._SetControlsState(true);
-                    foreach (XmlObject obj2 in this._status)
+                    foreach (XmlObject entry in this._status)
                     {
-                        string category = obj2.Get("category");
+                        string category = entry.Get("category");
                         string item = this._mainForm.Language.GetString(category);
                         if (!this._cmbStatusCategory.Items.Contains(item))
                         {
@@ -164,13 +164,13 @@ namespace DRASAFEN.Dialogs.DLExplorer
         {
             if (!this._cmbStatusCategory.InvokeRequired)
             {
-                this._status = (XmlInfo) args.Operation.Message.Info;
+                this._status = args.Operation.Message.Info;
                 if (this._status.Count > 0)
                 {
                     this._SetControlsState(true);
-                    foreach (XmlObject obj2 in this._status)
+                    foreach (XmlObject entry in this._status)
                     {
-                        string category = obj2.Get("category");
+                        string category = entry.Get("category");
                         string item = this._mainForm.Language.GetString(category);
                         if (!this._cmbStatusCategory.Items.Contains(item))
                         {
@@ -201,9 +201,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle gridStyle = new DataGridViewCellStyle();
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
-            DataGridViewCellStyle style3 = new DataGridViewCellStyle();
+            DataGridViewCellStyle columnHeadersStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle defaultCellStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle rowHeadersStyle = new DataGridViewCellStyle();
             this._cmbStatusCategory = new ComboBox();
             this._btnCFCardRefresh = new Button();
             this._btnCFCardCopyToClipboard = new Button();
@@ -252,38 +252,38 @@ namespace DRASAFEN.Dialogs.DLExplorer
             this._dgvCFCardStatus.AllowUserToResizeRows = false;
             this._dgvCFCardStatus.BackgroundColor = Color.White;
             this._dgvCFCardStatus.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-            gridStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            gridStyle.BackColor = Color.White;
-            gridStyle.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            gridStyle.ForeColor = Color.Gray;
-            gridStyle.SelectionBackColor = Color.FromArgb(0xe0, 0xe0, 0xe0);
-            gridStyle.SelectionForeColor = Color.FromArgb(0x40, 0x40, 0x40);
-            gridStyle.WrapMode = DataGridViewTriState.True;
-            this._dgvCFCardStatus.ColumnHeadersDefaultCellStyle = gridStyle;
+            columnHeadersStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnHeadersStyle.BackColor = Color.White;
+            columnHeadersStyle.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            columnHeadersStyle.ForeColor = Color.Gray;
+            columnHeadersStyle.SelectionBackColor = Color.FromArgb(0xe0, 0xe0, 0xe0);
+            columnHeadersStyle.SelectionForeColor = Color.FromArgb(0x40, 0x40, 0x40);
+            columnHeadersStyle.WrapMode = DataGridViewTriState.True;
+            this._dgvCFCardStatus.ColumnHeadersDefaultCellStyle = columnHeadersStyle;
             this._dgvCFCardStatus.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dgvCFCardStatus.Columns.AddRange(new DataGridViewColumn[] { this.information, this.status });
-            style2.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style2.BackColor = SystemColors.Window;
-            style2.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            style2.ForeColor = Color.Gray;
-            style2.SelectionBackColor = Color.FromArgb(0xe0, 0xe0, 0xe0);
-            style2.SelectionForeColor = Color.FromArgb(0x40, 0x40, 0x40);
-            style2.WrapMode = DataGridViewTriState.False;
-            this._dgvCFCardStatus.DefaultCellStyle = style2;
+            defaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            defaultCellStyle.BackColor = SystemColors.Window;
+            defaultCellStyle.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            defaultCellStyle.ForeColor = Color.Gray;
+            defaultCellStyle.SelectionBackColor = Color.FromArgb(0xe0, 0xe0, 0xe0);
+            defaultCellStyle.SelectionForeColor = Color.FromArgb(0x40, 0x40, 0x40);
+            defaultCellStyle.WrapMode = DataGridViewTriState.False;
+            this._dgvCFCardStatus.DefaultCellStyle = defaultCellStyle;
             this._dgvCFCardStatus.GridColor = Color.FromArgb(250, 250, 250);
             this._dgvCFCardStatus.Location = new Point(0x23, 70);
             this._dgvCFCardStatus.MultiSelect = false;
             this._dgvCFCardStatus.Name = "_dgvCFCardStatus";
             this._dgvCFCardStatus.ReadOnly = true;
             this._dgvCFCardStatus.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-            style3.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style3.BackColor = Color.White;
-            style3.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            style3.ForeColor = Color.Gray;
-            style3.SelectionBackColor = Color.FromArgb(0xe0, 0xe0, 0xe0);
-            style3.SelectionForeColor = Color.FromArgb(0x40, 0x40, 0x40);
-            style3.WrapMode = DataGridViewTriState.True;
-            this._dgvCFCardStatus.RowHeadersDefaultCellStyle = style3;
+            rowHeadersStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            rowHeadersStyle.BackColor = Color.White;
+            rowHeadersStyle.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            rowHeadersStyle.ForeColor = Color.Gray;
+            rowHeadersStyle.SelectionBackColor = Color.FromArgb(0xe0, 0xe0, 0xe0);
+            rowHeadersStyle.SelectionForeColor = Color.FromArgb(0x40, 0x40, 0x40);
+            rowHeadersStyle.WrapMode = DataGridViewTriState.True;
+            this._dgvCFCardStatus.RowHeadersDefaultCellStyle = rowHeadersStyle;
             this._dgvCFCardStatus.RowHeadersVisible = false;
             this._dgvCFCardStatus.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this._dgvCFCardStatus.RowTemplate.DefaultCellStyle.BackColor = Color.White;
@@ -364,9 +364,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
             }
             else
             {
-                GetCFCardStatusCommand command2 = new GetCFCardStatusCommand(currentDevice);
-                command2.RaiseCommandEvent += new EventHandler<CommandEventArgs>(this._OnGetCFCardStatusMessage);
-                command2.Send();
+                GetCFCardStatusCommand command = new GetCFCardStatusCommand(currentDevice);
+                command.RaiseCommandEvent += new EventHandler<CommandEventArgs>(this._OnGetCFCardStatusMessage);
+                command.Send();
             }
         }
 
