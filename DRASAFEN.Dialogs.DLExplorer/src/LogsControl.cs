@@ -181,22 +181,22 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			// Rows are cleared at once, and the list reply fills them again.
 			m_dgvFiles.Rows.Clear();
 
-			string fileName = m_mainForm.GetCurrentDevice();
+			string deviceName = m_mainForm.GetCurrentDevice();
 
-			GetDLFileListCommand cmd = new GetDLFileListCommand(fileName);
+			GetDLFileListCommand cmd = new GetDLFileListCommand(deviceName);
             cmd.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnGetDLFileListMessage);
 			cmd.Send();
 
 			// Default folder is the Documents folder plus the device name, e.g. "<Documents>\RX1".
 			// If it cannot be created, Documents itself is used. Either result is stored so it is
 			// not recomputed.
-			if (m_targetPathList.ContainsKey(fileName) && (m_targetPathList[fileName].Length > 0))
+			if (m_targetPathList.ContainsKey(deviceName) && (m_targetPathList[deviceName].Length > 0))
 			{
-				m_txtLogsLocalFolder.Text = m_targetPathList[fileName];
+				m_txtLogsLocalFolder.Text = m_targetPathList[deviceName];
 			}
 			else
 			{
-				m_txtLogsLocalFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + '\\' + fileName;
+				m_txtLogsLocalFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + '\\' + deviceName;
 				try
 				{
 					if (!Directory.Exists(m_txtLogsLocalFolder.Text))
@@ -206,10 +206,10 @@ namespace DRASAFEN.Dialogs.DLExplorer
 				}
 				catch (Exception)
 				{
-                    m_txtLogsLocalFolder.Text = m_txtLogsLocalFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    m_txtLogsLocalFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				}
 
-				m_targetPathList[fileName] = m_txtLogsLocalFolder.Text;
+				m_targetPathList[deviceName] = m_txtLogsLocalFolder.Text;
 			}
 		}
 		
@@ -298,8 +298,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
                 // disabled until that reply arrives.
                 if (debugFileFound)
 				{
-					string fileName = m_mainForm.GetCurrentDevice();
-					GetDLFileInfoCommand cmd = new GetDLFileInfoCommand(fileName);
+					string deviceName = m_mainForm.GetCurrentDevice();
+					GetDLFileInfoCommand cmd = new GetDLFileInfoCommand(deviceName);
 					cmd.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnGetDLFileInfoMessage);
 					cmd.Operation.Command.Params.AddItem("value", "debuglog.bin");
 					cmd.Send();
@@ -396,8 +396,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
 				// skipped, so this chain always completes.
 				_CommandButtonsState(false);
 
-				string fileName = m_mainForm.GetCurrentDevice();
-				DeleteDLFilesCommand cmd = new DeleteDLFilesCommand(fileName);
+				string deviceName = m_mainForm.GetCurrentDevice();
+				DeleteDLFilesCommand cmd = new DeleteDLFilesCommand(deviceName);
                 cmd.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnDeleteDLFilesMessage);
 				
 				bool alertUser = false;
@@ -436,8 +436,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
 			_CommandButtonsState(false);
 
-			string fileName = m_mainForm.GetCurrentDevice();
-			DeleteDLFilesCommand cmd = new DeleteDLFilesCommand(fileName);
+			string deviceName = m_mainForm.GetCurrentDevice();
+			DeleteDLFilesCommand cmd = new DeleteDLFilesCommand(deviceName);
 			cmd.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnDeleteDLFilesMessage);
 
 			bool alertUser = false;
@@ -521,9 +521,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
 		private void _RenameDLFile(string oldName, string newName)
 		{
-            string fileName = m_mainForm.GetCurrentDevice();
+            string deviceName = m_mainForm.GetCurrentDevice();
 
-            RenameDLFileCommand cmd = new RenameDLFileCommand(fileName);
+            RenameDLFileCommand cmd = new RenameDLFileCommand(deviceName);
 			cmd.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnRenameDLFileMessage);
 			cmd.Operation.Command.Params.AddItem("oldName", oldName);
 			cmd.Operation.Command.Params.AddItem("newName", newName);
@@ -700,7 +700,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
 		private void _txtLogsLocalFolder_Validating(object sender, CancelEventArgs e)
 		{
-			string fileName = m_mainForm.GetCurrentDevice();
+			string deviceName = m_mainForm.GetCurrentDevice();
 			try
 			{
 				if (!Directory.Exists(m_txtLogsLocalFolder.Text))
@@ -713,12 +713,12 @@ namespace DRASAFEN.Dialogs.DLExplorer
 				string title = m_mainForm.Language.GetString("MB_InvalidLocalFolder_Title");
 				string message = m_mainForm.Language.GetString("MB_InvalidLocalFolder_Message");
 				MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				m_txtLogsLocalFolder.Text = m_txtLogsLocalFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+				m_txtLogsLocalFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			}
 
 			// Stored even when the folder was valid, so the typed path is remembered for this
 			// device.
-			m_targetPathList[fileName] = m_txtLogsLocalFolder.Text;
+			m_targetPathList[deviceName] = m_txtLogsLocalFolder.Text;
 		}
 		
 		private void _OnGetDLFileInfoMessage(object sender, CommandEventArgs args)
@@ -731,8 +731,6 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			else // handler code
 			{
                 XmlObject xDLFileInfo = args.Operation.Message.FileInfo;
-
-				xDLFileInfo.Get("filename");
 
 				// This reply's size is read as an int, unlike the list reply.
 				int bytes = xDLFileInfo.GetInt32("sizeBytes");

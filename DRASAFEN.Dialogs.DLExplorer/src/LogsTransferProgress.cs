@@ -270,8 +270,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			}
 			if (_FileOKToDownload())
 			{
-				string id = _mainForm.GetCurrentDevice();
-				DownloadDLFilesCommand cmd = new DownloadDLFilesCommand(id);
+				string deviceName = _mainForm.GetCurrentDevice();
+				DownloadDLFilesCommand cmd = new DownloadDLFilesCommand(deviceName);
 				_cmdId = cmd.Id;
 				cmd.RaiseCommandEvent += 
 					  new EventHandler<CommandEventArgs>(
@@ -350,14 +350,14 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			string status = args.Operation.Message.Get("status");
 			string item = "";
 			decimal percent = 0;
-			foreach(XmlObject obj in args.Operation.Message.Params) 
+			foreach(XmlObject param in args.Operation.Message.Params) 
 			{
-				if(obj.Get("name") == "item") {
-					item = obj.Get("value");
+				if(param.Get("name") == "item") {
+					item = param.Get("value");
 					continue;
 				}
-				if(obj.Get("name") == "percent") {
-					percent = obj.GetDecimal("value");
+				if(param.Get("name") == "percent") {
+					percent = param.GetDecimal("value");
 					continue;
 				}
 			}
@@ -399,8 +399,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
 			// see it.
 			_cancelled = true;
 			Close();
-			string id = _mainForm.GetCurrentDevice();
-			CancelCommand cmd = new CancelCommand(id);
+			string deviceName = _mainForm.GetCurrentDevice();
+			CancelCommand cmd = new CancelCommand(deviceName);
 			cmd.RaiseCommandEvent += 
 				new EventHandler<CommandEventArgs>(_OnCancelMessage);
 			cmd.Send();
