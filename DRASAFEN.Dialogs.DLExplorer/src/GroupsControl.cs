@@ -281,13 +281,13 @@ namespace DRASAFEN.Dialogs.DLExplorer
                 string strDevice = _mainForm.GetCurrentDevice();
                 AddDLGroupsCommand command = new AddDLGroupsCommand(strDevice);
                 command.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnAddDLGroupsMessage);
-                XmlGroups commandGroups = ((Command)command).Operation.Command.Groups;
+                XmlGroups commandGroups = command.Operation.Command.Groups;
 
                 foreach (int i in _lbLocalGroups.SelectedIndices)
                 {
                     // The list box index matches _localGoups because RefreshLocalGroups fills the
                     // list from the same collection in the same order.
-                    XmlGroup localGroup = _localGoups[i] as XmlGroup;
+                    XmlGroup localGroup = _localGoups[i];
                     // If it's not PVT then it's not allowed raw logging at 50 hz
                     if (!_mainForm.IsCurrentDeviceRawPvt() && HasRawPvt(localGroup))
                     {
@@ -356,7 +356,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
                     // row.Index matches the position in _dlGroups because the rows are added in
                     // the same order and the name column cannot be sorted. The groups are appended
                     // to the options unchanged, names included.
-                    options.Groups.AddItem(_dlGroups[row.Index] as XmlGroup);
+                    options.Groups.AddItem(_dlGroups[row.Index]);
                 }
                 options.Save();
             }
@@ -383,7 +383,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
                 // Sends one parameter per selected row, holding that row's displayed name.
                 foreach (DataGridViewRow row in _dgvDLGroups.SelectedRows)
                 {
-                    ((Command)command).Operation.Command.Params.AddItem((string)row.Cells["groupName"].Value);
+                    command.Operation.Command.Params.AddItem((string)row.Cells["groupName"].Value);
                 }
                 command.Send();
             }
@@ -632,7 +632,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
             // name, while GroupForm has already renamed the entry in _dlGroups.
             string strGroupName = Convert.ToString(_dgvDLGroups.Rows[oldIndex].Cells["groupName"].Value);
             DeleteDLGroupsCommand deleteCommand = new DeleteDLGroupsCommand(strDevice);
-            ((Command)deleteCommand).Operation.Command.Params.AddItem(strGroupName);
+            deleteCommand.Operation.Command.Params.AddItem(strGroupName);
             deleteCommand.Send();
 
             // There seems to be no way to wait for completion of the send
@@ -648,8 +648,8 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
             AddDLGroupsCommand addCommand = new AddDLGroupsCommand(strDevice);
             addCommand.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnRenameDLGroupMessage);
-            XmlGroups commandGroups = ((Command)addCommand).Operation.Command.Groups;
-            commandGroups.AddItem(_dlGroups[oldIndex] as XmlGroup);
+            XmlGroups commandGroups = addCommand.Operation.Command.Groups;
+            commandGroups.AddItem(_dlGroups[oldIndex]);
             addCommand.Send();
         }
 
@@ -709,12 +709,12 @@ namespace DRASAFEN.Dialogs.DLExplorer
             else
             {
                 string status = "";
-                foreach (XmlObject obj in args.Operation.Message.Params)
+                foreach (XmlObject param in args.Operation.Message.Params)
                 {
                     // If the parameter appears more than once, the last value wins.
-                    if (obj.Get("name") == "loggingWindowStatus")
+                    if (param.Get("name") == "loggingWindowStatus")
                     {
-                        status = obj.Get("value");
+                        status = param.Get("value");
                     }
                 }
 
@@ -768,14 +768,14 @@ namespace DRASAFEN.Dialogs.DLExplorer
 
                 // MultiSelect is off, so this is the single selected row. It throws if nothing is
                 // selected.
-                XmlGroup theGroup = _dlGroups[_dgvDLGroups.SelectedRows[0].Index] as XmlGroup;
+                XmlGroup theGroup = _dlGroups[_dgvDLGroups.SelectedRows[0].Index];
                 int nLogsInGroup = 0;
-                foreach (XmlObject obj in theGroup.Logs)
+                foreach (XmlObject log in theGroup.Logs)
                 {
                     nLogsInGroup++;
 					// An INS log inside the group being started lowers the limit in the same way
 					// as one already on the device.
-					if (_logRules._IsINSLog(obj.Get("name")))
+					if (_logRules._IsINSLog(log.Get("name")))
 					{
                         nMaxLogs = 15;
                     }
@@ -815,9 +815,9 @@ namespace DRASAFEN.Dialogs.DLExplorer
             }
 
             List<string> files = new List<string>();
-            foreach (XmlObject obj in args.Operation.Message.Files)
+            foreach (XmlObject file in args.Operation.Message.Files)
             {
-                files.Add(obj.Get("filename"));
+                files.Add(file.Get("filename"));
             }
 
             ((OutboundCommand)sender).RaiseCommandEvent -= new EventHandler<CommandEventArgs>(_OnGetDLFileListMessage);
@@ -854,15 +854,15 @@ namespace DRASAFEN.Dialogs.DLExplorer
                 string strDevice = _mainForm.GetCurrentDevice();
                 ActivateDLGroupCommand command = new ActivateDLGroupCommand(strDevice);
                 command.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnActivateDLGroupMessage);
-                ((Command)command).Operation.Command.Params.AddItem("groupName", groupName);
+                command.Operation.Command.Params.AddItem("groupName", groupName);
 
                 if (port != "")
                 {
-                    ((Command)command).Operation.Command.Params.AddItem("port", port);
+                    command.Operation.Command.Params.AddItem("port", port);
                 }
                 if (filename != "")
                 {
-                    ((Command)command).Operation.Command.Params.AddItem("filename", filename);
+                    command.Operation.Command.Params.AddItem("filename", filename);
                 }
 
                 command.Send();
@@ -875,7 +875,7 @@ namespace DRASAFEN.Dialogs.DLExplorer
             string strDevice = _mainForm.GetCurrentDevice();
             ActivateDLGroupCommand command = new ActivateDLGroupCommand(strDevice);
             command.RaiseCommandEvent += new EventHandler<CommandEventArgs>(_OnActivateDLGroupMessage);
-            ((Command)command).Operation.Command.Params.AddItem("groupName", "");
+            command.Operation.Command.Params.AddItem("groupName", "");
             command.Send();     
         }
 
