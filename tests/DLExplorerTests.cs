@@ -14,13 +14,13 @@ namespace Tests
     /// The data-logger explorer dialog, started as its Program starts it, against the
     /// main-application stand-in serving its sample model (CFG-1001, then SPANSE-2002).
     /// </summary>
-    public class DLExplorerTests : IClassFixture<DLExplorerStandIn>, IDisposable
+    public class DLExplorerTests : IClassFixture<MainApplicationStandIn>, IDisposable
     {
-        readonly DLExplorerStandIn _main;
+        readonly MainApplicationStandIn _main;
         ApplicationContext _start;
         DLExplorerForm _form;
 
-        public DLExplorerTests(DLExplorerStandIn main)
+        public DLExplorerTests(MainApplicationStandIn main)
         {
             _main = main;
             Ui.SetConnectValue("ColorSchemeChanged", null);

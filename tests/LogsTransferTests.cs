@@ -23,7 +23,7 @@ namespace Tests
         static readonly string Documents = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         readonly string[] _made = new[] { "CFG-1001", "SPANSE-2002" }.Select(d => Path.Combine(Documents, d)).Where(d => !Directory.Exists(d)).ToArray();
         readonly string _temp = Path.Combine(Path.GetTempPath(), "LogsTransferTests-" + Guid.NewGuid().ToString("N"));
-        DLExplorerStandIn _main = new DLExplorerStandIn();
+        MainApplicationStandIn _main = new MainApplicationStandIn();
         DLExplorerForm _form;
         LogsControl _logs;
 
@@ -354,7 +354,7 @@ namespace Tests
             Directory.CreateDirectory(_temp);
             model.Save(Path.Combine(_temp, "model.xml"));
             _main.Dispose();
-            _main = new DLExplorerStandIn(Path.Combine(_temp, "model.xml"));
+            _main = new MainApplicationStandIn(Path.Combine(_temp, "model.xml"));
             Button("m_btnLogsRefresh").PerformClick();
             Ui.Until(() => Files.Rows.Count == 2 && format.Enabled);
 

@@ -207,11 +207,11 @@ namespace MainApplication
                             device["files"].RemoveAll();
                             break;
                         case "DownloadDLFiles":
-                            string target = Path.Combine(Value(param, "folder"), Value(param, "file"));
+                            string path = Path.Combine(Value(param, "folder"), Value(param, "file"));
                             int size = int.Parse(new XmlObject(File(device, Value(param, "file"))).Get("sizeBytes"));
                             lock (_cancelled)
                                 _cancelled[operation.Target] = false;
-                            new Thread(() => Download(stream, reply, target, size)).Start();
+                            new Thread(() => Download(stream, reply, path, size)).Start();
                             return;
                         case "Cancel":
                             lock (_cancelled)
@@ -237,10 +237,10 @@ namespace MainApplication
         /// "ok" after the last; a Cancel for the device stops it, drops the file and answers
         /// "cancelled".
         /// </summary>
-        static void Download(Stream stream, Operation reply, string target, int size)
+        static void Download(Stream stream, Operation reply, string path, int size)
         {
             string status = "ok";
-            using (FileStream file = new FileStream(target, FileMode.Create))
+            using (FileStream file = new FileStream(path, FileMode.Create))
             {
                 for (int step = 1; step <= 10; step++)
                 {
@@ -254,7 +254,7 @@ namespace MainApplication
                     file.Write(new byte[count], 0, count);
                     Operation progress = step < 10 ? new Operation(reply.Id, reply.Target, reply.Name) : reply;
                     progress.Message.Set("status", step < 10 ? "inprogress" : "ok");
-                    progress.Message.Params.AddItem("item", Path.GetFileName(target));
+                    progress.Message.Params.AddItem("item", Path.GetFileName(path));
                     progress.Message.Params.AddItem("percent", (step * 10).ToString());
                     if (step < 10)
                         Pipe.Write(stream, progress);
@@ -262,10 +262,10 @@ namespace MainApplication
             }
             if (status == "cancelled")
             {
-                System.IO.File.Delete(target);
+                System.IO.File.Delete(path);
                 reply.Message.Set("status", status);
             }
-            Console.WriteLine("  " + target + ": " + status);
+            Console.WriteLine("  " + path + ": " + status);
             Pipe.Write(stream, reply);
         }
 

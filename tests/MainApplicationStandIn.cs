@@ -15,12 +15,12 @@ namespace Tests
     /// The main-application stand-in (stubs/MainApplication) with its sample model, run as a
     /// process on a pipe of this test run. Its console shows each command the dialog sends.
     /// </summary>
-    public sealed class DLExplorerStandIn : IDisposable
+    public sealed class MainApplicationStandIn : IDisposable
     {
         readonly Process _process;
         readonly BlockingCollection<string> _lines = new BlockingCollection<string>();
 
-        public DLExplorerStandIn() : this("../../../../stubs/MainApplication/model.xml")
+        public MainApplicationStandIn() : this("../../../../stubs/MainApplication/model.xml")
         {
         }
 
@@ -28,7 +28,7 @@ namespace Tests
         /// The stand-in serving another model file (a path from the test output folder, or a full
         /// path).
         /// </summary>
-        internal DLExplorerStandIn(string model)
+        internal MainApplicationStandIn(string model)
         {
             Pipe.Name = "DLExplorer-tests-" + Process.GetCurrentProcess().Id;
             DropConnection();
